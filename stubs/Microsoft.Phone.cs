@@ -4,8 +4,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Navigation;
-using Microsoft.Phone.Shell;
 using System.Xml.Linq;
+using Microsoft.Phone.Shell;
 
 namespace Microsoft.Phone.Controls
 {

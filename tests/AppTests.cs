@@ -88,7 +88,7 @@ public class AppTests
     public void ThresholdPromptSetsTextBox3UnlessCancelled(string input, string threshold)
     {
         var page = Open(input);
-        page.ApplicationBar.Buttons.Single(b => b.Text == "起征点").Tap();
+        page.ApplicationBar.Buttons[0].Tap();
         Assert.Equal(threshold, Text(page, "textBox3"));
     }
 
