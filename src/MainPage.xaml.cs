@@ -93,42 +93,42 @@ namespace 个人所得税
             // Taxable amount is income minus contributions minus threshold. Each band below
             // applies its rate to the whole amount, then subtracts a quick deduction that removes
             // the excess charged on lower bands.
-            double b = salary - insurance - startPoint;
+            double taxableIncome = salary - insurance - startPoint;
             // A zero or negative taxable amount yields no tax, so income at or below threshold
             // plus contributions shows 0.00.
-            if (b <= 0)
+            if (taxableIncome <= 0)
             {
                 return 0;
             }
-            else if (b <= 1500)
+            else if (taxableIncome <= 1500)
             {
-                return b * 0.03;
+                return taxableIncome * 0.03;
             }
-            else if (b <= 4500)
+            else if (taxableIncome <= 4500)
             {
-                // For b = 5000 the next band gives 5000 * 0.2 - 555 = 445, the same as 1500 * 3% +
-                // 3000 * 10% + 500 * 20% = 45 + 300 + 100.
-                return b * 0.1 - 105;
+                // For taxableIncome = 5000 the next band gives 5000 * 0.2 - 555 = 445, the same as
+                // 1500 * 3% + 3000 * 10% + 500 * 20% = 45 + 300 + 100.
+                return taxableIncome * 0.1 - 105;
             }
-            else if (b <= 9000)
+            else if (taxableIncome <= 9000)
             {
-                return b * 0.2 - 555;
+                return taxableIncome * 0.2 - 555;
             }
-            else if (b <= 35000)
+            else if (taxableIncome <= 35000)
             {
-                return b * 0.25 - 1005;
+                return taxableIncome * 0.25 - 1005;
             }
-            else if (b <= 55000)
+            else if (taxableIncome <= 55000)
             {
-                return b * 0.3 - 2755;
+                return taxableIncome * 0.3 - 2755;
             }
-            else if (b <= 80000)
+            else if (taxableIncome <= 80000)
             {
-                return b * 0.35 - 5505;
+                return taxableIncome * 0.35 - 5505;
             }
             else
             {
-                return b * 0.45 - 13505;
+                return taxableIncome * 0.45 - 13505;
             }
         }
 
